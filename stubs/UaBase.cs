@@ -70,11 +70,11 @@ namespace UnifiedAutomation.UaBase
             return Object.Equals(value1, value2);
         }
 
-        /// <summary>Clones an ICloneable; strings, value types and null are returned as they are.</summary>
+        /// <summary>Clones an ICloneable (a string clones to itself); value types and null are returned as they are.</summary>
         public static object Clone(object value)
         {
             ICloneable cloneable = value as ICloneable;
-            return cloneable != null && !(value is string) ? cloneable.Clone() : value;
+            return cloneable != null ? cloneable.Clone() : value;
         }
     }
 
