@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using GARMEREX.StackerII;
 using GARMEREX.UaModelsV01;
@@ -15,7 +16,7 @@ namespace GARMEREX.UaModelsV01.Tests
     public class ServerTests
     {
         [Fact]
-        public void ProgramStartsLoadsTheModelAndStopsOnEnter()
+        public async Task ProgramStartsLoadsTheModelAndStopsOnEnter()
         {
             string program = Path.Combine(AppContext.BaseDirectory, "UaModelsV01.dll");
             ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + program + "\"")
@@ -26,8 +27,11 @@ namespace GARMEREX.UaModelsV01.Tests
             using (Process process = Process.Start(start))
             {
                 process.StandardInput.WriteLine();
-                string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(30000));
+                Task<string> read = process.StandardOutput.ReadToEndAsync();
+                bool exited = process.WaitForExit(30000);
+                if (!exited) process.Kill();
+                Assert.True(exited);
+                string output = await read;
 
                 Assert.Contains("Starting StackerIINodeManager.", output);
                 Assert.Contains("Loading the StackerII Model.", output);
