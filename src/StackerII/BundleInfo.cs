@@ -242,7 +242,7 @@ namespace GARMEREX.StackerII
     /// <summary>
     /// A collection of BundleInfo objects.
     /// </summary>
-    [CollectionDataContract(Name = "ListOfBundleInfo", Namespace = Namespaces.StackerII, ItemName = "BundleInfo")]
+    [CollectionDataContract(Name = "ListOfBundleInfo", Namespace = Namespaces.StackerIIXsd, ItemName = "BundleInfo")]
     public partial class BundleInfoCollection : List<BundleInfo>, ICloneable
     {
         #region Constructors

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Xml.Linq;
 using GARMEREX.StackerII;
 using UnifiedAutomation.UaBase;
 using Xunit;
@@ -66,6 +68,12 @@ namespace GARMEREX.UaModelsV01.Tests
 
             Assert.Empty((BundleInfoCollection)(BundleInfo[])null);
             Assert.Null((BundleInfo[])(BundleInfoCollection)null);
+
+            MemoryStream xml = new MemoryStream();
+            new DataContractSerializer(typeof(BundleInfoCollection)).WriteObject(xml, bundles);
+            XElement list = XDocument.Load(new MemoryStream(xml.ToArray())).Root;
+            Assert.Equal(XName.Get("ListOfBundleInfo", Namespaces.StackerIIXsd), list.Name);
+            Assert.Equal(XName.Get("BundleInfo", Namespaces.StackerIIXsd), Assert.Single(list.Elements()).Name);
         }
     }
 }
