@@ -33,7 +33,7 @@ namespace GARMEREX.StackerII
         /// <summary>
         /// The identifier for the BundleInfo DataType.
         /// </summary>
-        public static readonly ExpandedNodeId BundleInfo = new ExpandedNodeId(3002, Namespaces.StackerII);
+        public static readonly ExpandedNodeId BundleInfo = new ExpandedNodeId(DataTypes.BundleInfo, Namespaces.StackerII);
     }
     #endregion
 }

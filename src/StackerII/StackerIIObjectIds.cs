@@ -54,27 +54,27 @@ namespace GARMEREX.StackerII
         /// <summary>
         /// The identifier for the BundleInfo_Encoding_DefaultBinary Object.
         /// </summary>
-        public static readonly ExpandedNodeId BundleInfo_Encoding_DefaultBinary = new ExpandedNodeId(5001, Namespaces.StackerII);
+        public static readonly ExpandedNodeId BundleInfo_Encoding_DefaultBinary = new ExpandedNodeId(Objects.BundleInfo_Encoding_DefaultBinary, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the BundleInfo_Encoding_DefaultJson Object.
         /// </summary>
-        public static readonly ExpandedNodeId BundleInfo_Encoding_DefaultJson = new ExpandedNodeId(5004, Namespaces.StackerII);
+        public static readonly ExpandedNodeId BundleInfo_Encoding_DefaultJson = new ExpandedNodeId(Objects.BundleInfo_Encoding_DefaultJson, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the BundleInfo_Encoding_DefaultXml Object.
         /// </summary>
-        public static readonly ExpandedNodeId BundleInfo_Encoding_DefaultXml = new ExpandedNodeId(5003, Namespaces.StackerII);
+        public static readonly ExpandedNodeId BundleInfo_Encoding_DefaultXml = new ExpandedNodeId(Objects.BundleInfo_Encoding_DefaultXml, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the Namespaces_http___GARMEREX_UaModelsV01_ Object.
         /// </summary>
-        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01_ = new ExpandedNodeId(5005, Namespaces.StackerII);
+        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01_ = new ExpandedNodeId(Objects.Namespaces_http___GARMEREX_UaModelsV01_, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the StackerII Object.
         /// </summary>
-        public static readonly ExpandedNodeId StackerII = new ExpandedNodeId(5002, Namespaces.StackerII);
+        public static readonly ExpandedNodeId StackerII = new ExpandedNodeId(Objects.StackerII, Namespaces.StackerII);
     }
     #endregion
 }

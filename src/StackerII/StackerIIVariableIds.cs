@@ -108,82 +108,82 @@ namespace GARMEREX.StackerII
         /// <summary>
         /// The identifier for the OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema Variable.
         /// </summary>
-        public static readonly ExpandedNodeId OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema = new ExpandedNodeId(6001, Namespaces.StackerII);
+        public static readonly ExpandedNodeId OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema = new ExpandedNodeId(Variables.OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema_BundleInfo Variable.
         /// </summary>
-        public static readonly ExpandedNodeId OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema_BundleInfo = new ExpandedNodeId(6006, Namespaces.StackerII);
+        public static readonly ExpandedNodeId OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema_BundleInfo = new ExpandedNodeId(Variables.OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema_BundleInfo, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema_NamespaceUri Variable.
         /// </summary>
-        public static readonly ExpandedNodeId OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema_NamespaceUri = new ExpandedNodeId(6003, Namespaces.StackerII);
+        public static readonly ExpandedNodeId OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema_NamespaceUri = new ExpandedNodeId(Variables.OPCBinarySchema_TypeSystem_GARMEREX_BinarySchema_NamespaceUri, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the XmlSchema_TypeSystem_GARMEREX_XmlSchema Variable.
         /// </summary>
-        public static readonly ExpandedNodeId XmlSchema_TypeSystem_GARMEREX_XmlSchema = new ExpandedNodeId(6004, Namespaces.StackerII);
+        public static readonly ExpandedNodeId XmlSchema_TypeSystem_GARMEREX_XmlSchema = new ExpandedNodeId(Variables.XmlSchema_TypeSystem_GARMEREX_XmlSchema, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the XmlSchema_TypeSystem_GARMEREX_XmlSchema_BundleInfo Variable.
         /// </summary>
-        public static readonly ExpandedNodeId XmlSchema_TypeSystem_GARMEREX_XmlSchema_BundleInfo = new ExpandedNodeId(6007, Namespaces.StackerII);
+        public static readonly ExpandedNodeId XmlSchema_TypeSystem_GARMEREX_XmlSchema_BundleInfo = new ExpandedNodeId(Variables.XmlSchema_TypeSystem_GARMEREX_XmlSchema_BundleInfo, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the XmlSchema_TypeSystem_GARMEREX_XmlSchema_NamespaceUri Variable.
         /// </summary>
-        public static readonly ExpandedNodeId XmlSchema_TypeSystem_GARMEREX_XmlSchema_NamespaceUri = new ExpandedNodeId(6005, Namespaces.StackerII);
+        public static readonly ExpandedNodeId XmlSchema_TypeSystem_GARMEREX_XmlSchema_NamespaceUri = new ExpandedNodeId(Variables.XmlSchema_TypeSystem_GARMEREX_XmlSchema_NamespaceUri, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the Namespaces_http___GARMEREX_UaModelsV01__IsNamespaceSubset Variable.
         /// </summary>
-        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__IsNamespaceSubset = new ExpandedNodeId(6008, Namespaces.StackerII);
+        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__IsNamespaceSubset = new ExpandedNodeId(Variables.Namespaces_http___GARMEREX_UaModelsV01__IsNamespaceSubset, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the Namespaces_http___GARMEREX_UaModelsV01__NamespacePublicationDate Variable.
         /// </summary>
-        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__NamespacePublicationDate = new ExpandedNodeId(6010, Namespaces.StackerII);
+        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__NamespacePublicationDate = new ExpandedNodeId(Variables.Namespaces_http___GARMEREX_UaModelsV01__NamespacePublicationDate, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the Namespaces_http___GARMEREX_UaModelsV01__NamespaceUri Variable.
         /// </summary>
-        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__NamespaceUri = new ExpandedNodeId(6011, Namespaces.StackerII);
+        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__NamespaceUri = new ExpandedNodeId(Variables.Namespaces_http___GARMEREX_UaModelsV01__NamespaceUri, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the Namespaces_http___GARMEREX_UaModelsV01__NamespaceVersion Variable.
         /// </summary>
-        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__NamespaceVersion = new ExpandedNodeId(6012, Namespaces.StackerII);
+        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__NamespaceVersion = new ExpandedNodeId(Variables.Namespaces_http___GARMEREX_UaModelsV01__NamespaceVersion, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the Namespaces_http___GARMEREX_UaModelsV01__StaticNodeIdTypes Variable.
         /// </summary>
-        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__StaticNodeIdTypes = new ExpandedNodeId(6013, Namespaces.StackerII);
+        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__StaticNodeIdTypes = new ExpandedNodeId(Variables.Namespaces_http___GARMEREX_UaModelsV01__StaticNodeIdTypes, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the Namespaces_http___GARMEREX_UaModelsV01__StaticNumericNodeIdRange Variable.
         /// </summary>
-        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__StaticNumericNodeIdRange = new ExpandedNodeId(6014, Namespaces.StackerII);
+        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__StaticNumericNodeIdRange = new ExpandedNodeId(Variables.Namespaces_http___GARMEREX_UaModelsV01__StaticNumericNodeIdRange, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the Namespaces_http___GARMEREX_UaModelsV01__StaticStringNodeIdPattern Variable.
         /// </summary>
-        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__StaticStringNodeIdPattern = new ExpandedNodeId(6015, Namespaces.StackerII);
+        public static readonly ExpandedNodeId Namespaces_http___GARMEREX_UaModelsV01__StaticStringNodeIdPattern = new ExpandedNodeId(Variables.Namespaces_http___GARMEREX_UaModelsV01__StaticStringNodeIdPattern, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the StackerII_BundleCodeR Variable.
         /// </summary>
-        public static readonly ExpandedNodeId StackerII_BundleCodeR = new ExpandedNodeId(6017, Namespaces.StackerII);
+        public static readonly ExpandedNodeId StackerII_BundleCodeR = new ExpandedNodeId(Variables.StackerII_BundleCodeR, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the StackerII_BundleInfo Variable.
         /// </summary>
-        public static readonly ExpandedNodeId StackerII_BundleInfo = new ExpandedNodeId(6009, Namespaces.StackerII);
+        public static readonly ExpandedNodeId StackerII_BundleInfo = new ExpandedNodeId(Variables.StackerII_BundleInfo, Namespaces.StackerII);
 
         /// <summary>
         /// The identifier for the StackerII_BundleInfoCS Variable.
         /// </summary>
-        public static readonly ExpandedNodeId StackerII_BundleInfoCS = new ExpandedNodeId(6016, Namespaces.StackerII);
+        public static readonly ExpandedNodeId StackerII_BundleInfoCS = new ExpandedNodeId(Variables.StackerII_BundleInfoCS, Namespaces.StackerII);
     }
     #endregion
 }
