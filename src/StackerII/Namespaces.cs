@@ -8,12 +8,12 @@ namespace GARMEREX.StackerII
     public static partial class Namespaces
     {
         /// <summary>
-        /// The namespace for the OPC UA W.
+        /// The namespace for OPC UA.
         /// </summary>
         public const string OpcUa = "http://opcfoundation.org/UA/";
 
         /// <summary>
-        /// The namespace for the OPC UA W XML Schema.
+        /// The namespace for the OPC UA XML Schema.
         /// </summary>
         public const string OpcUaXsd = "http://opcfoundation.org/UA/2008/02/Types.xsd";
 
