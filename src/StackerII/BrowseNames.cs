@@ -1,6 +1,6 @@
 namespace GARMEREX.StackerII
 {
-    #region StackerIIBrowseNames Class
+    #region BrowseNames Class
 
     /// <summary>
     /// A class that declares constants for all BrowseNames in the namespace.
